@@ -168,9 +168,7 @@ public class GameController : MonoBehaviour {
 							once=false;
 							onetimeMoney2=true;
 						}
-						// onetimeMoney2 is never cleared in this method. Once set, this block adds
-						// 100 to both the saved and session cash on every frame in which a pickup
-						// timer completes.
+						// onetimeMoney2 is set by the parking2 pickup; this block pays it once and clears it.
 						if(onetimeMoney2==true){
 							Hundredpoint.animation.Play("popUP");
 							PlayerPrefs.SetInt("Cash",PlayerPrefs.GetInt("Cash")+100);
@@ -179,6 +177,7 @@ public class GameController : MonoBehaviour {
 							Controls.SetActive(false);
 							
 							onetimeMoney=false;
+							onetimeMoney2=false;
 						}}
 						// onetimeMoney is set true by Start and by each completed drop-off. The
 						// next completed pickup then pays 100 exactly once and clears it.
@@ -312,6 +311,7 @@ public class GameController : MonoBehaviour {
 							Debug.Log(PlayerPrefs.GetInt("Cash"));
 							Controls.SetActive(false);
 							onetimeMoney=false;
+							onetimeMoney2=false;
 						}}
 						if(onetimeMoney==true){
 							Hundredpoint.animation.Play("popUP");
@@ -402,8 +402,7 @@ public class GameController : MonoBehaviour {
 								once=false;
 								onetimeMoney3=true;
 							}
-							// onetimeMoney3 pays for the parking2 pickup. It is cleared further
-							// down once onetimeMoney2 also pays.
+							// onetimeMoney3 pays for the parking2 pickup once.
 							if(onetimeMoney3==true){
 								Hundredpoint.animation.Play("popUP");
 								PlayerPrefs.SetInt("Cash",PlayerPrefs.GetInt("Cash")+100);
@@ -412,6 +411,7 @@ public class GameController : MonoBehaviour {
 								Debug.Log(PlayerPrefs.GetInt("Cash"));
 								Controls.SetActive(false);
 								onetimeMoney=false;
+								onetimeMoney3=false;
 							}
 							// once2 comes from entering parking3. This pickup then opens
 							// destination2, the last stop.
@@ -432,6 +432,7 @@ public class GameController : MonoBehaviour {
 								Debug.Log(PlayerPrefs.GetInt("Cash"));
 								Controls.SetActive(false);
 								onetimeMoney=false;
+								onetimeMoney2=false;
 								onetimeMoney3=false;
 							}}
 							if(onetimeMoney==true){
@@ -566,18 +567,17 @@ public class GameController : MonoBehaviour {
 								Debug.Log(PlayerPrefs.GetInt("Cash"));
 								Controls.SetActive(false);
 								onetimeMoney=false;
+								onetimeMoney3=false;
 							}
 							
-							// once3 comes from entering parking4. This block clears once2, not
-							// once3, so it runs again on each completed timer while the car stays
-							// in parking4.
+							// once3 comes from entering parking4, and this block clears it.
 							if(once3==true){
 								Debug.Log("SecondWala");
 								Player4.GetComponent<CharterScript>().enabled=true;
 								parking4.SetActive(false);
 								destination2.SetActive(true);
 								LookAtArrow.target=destination2.transform;
-								once2=false;
+								once3=false;
 								
 								
 							}
@@ -705,9 +705,9 @@ public class GameController : MonoBehaviour {
 								Debug.Log(PlayerPrefs.GetInt("Cash"));
 								Controls.SetActive(false);
 								onetimeMoney=false;
+								onetimeMoney2=false;
 							}
-							// This block sets onetimeMoney3 to false, so the onetimeMoney3 payment
-							// below never fires from this path.
+							// The parking3 pickup arms onetimeMoney3, so the block below pays it once.
 							if(once2==true){
 								Debug.Log("SecondWala");
 								Player3.GetComponent<CharterScript>().enabled=true;
@@ -715,7 +715,7 @@ public class GameController : MonoBehaviour {
 								destination.SetActive(true);
 								LookAtArrow.target=destination.transform;
 								once2=false;
-								onetimeMoney3=false;
+								onetimeMoney3=true;
 							}
 							if(onetimeMoney3==true){
 								Hundredpoint.animation.Play("popUP");
@@ -724,6 +724,7 @@ public class GameController : MonoBehaviour {
 								Debug.Log(PlayerPrefs.GetInt("Cash"));
 								Controls.SetActive(false);
 								onetimeMoney=false;
+								onetimeMoney3=false;
 							}
 							
 							if(once3==true){
@@ -732,7 +733,7 @@ public class GameController : MonoBehaviour {
 								parking4.SetActive(false);
 								destination2.SetActive(true);
 								LookAtArrow.target=destination2.transform;
-								once2=false;
+								once3=false;
 								onetimeMoney4=true;
 							}
 							if(onetimeMoney4==true){
@@ -742,6 +743,7 @@ public class GameController : MonoBehaviour {
 								Debug.Log(PlayerPrefs.GetInt("Cash"));
 								Controls.SetActive(false);
 								onetimeMoney=false;
+								onetimeMoney4=false;
 							}
 							
 							

@@ -182,7 +182,10 @@ public class GameDialogs : GSSNetworkHandlerDelegate {
 
 
     public void DisableVehControls(bool a) {
-
+        gearpad.SetActive(a);
+        breakpad.SetActive(a);
+        racepad.SetActive(a);
+        horn.SetActive(a);
     }
     public void Btn_Main() {
         Application.LoadLevel(0);
