@@ -62,13 +62,13 @@ namespace UnityEngine
             script.Call("Awake");
         }
 
-        /// <summary>One frame of 0.02 s game time, scaled by Time.timeScale.</summary>
-        public static void Frame()
+        /// <summary>One frame of 0.02 s game time, scaled by Time.timeScale; true when a scene was loaded at its end.</summary>
+        public static bool Frame()
         {
             now += Time.deltaTime;
             foreach (var (body, trigger) in inside.ToArray())
-                if (trigger.enabled && trigger.gameObject.activeInHierarchy) body.SendMessage("OnTriggerStay", trigger);
-                else inside.Remove((body, trigger));
+                if (!trigger.enabled || !trigger.gameObject.activeInHierarchy) inside.Remove((body, trigger));
+                else if (Time.timeScale > 0) body.SendMessage("OnTriggerStay", trigger); // physics stands still at timeScale 0
             foreach (var script in Scripts.Where(s => !s.awoken)) Awake(script);
             foreach (var script in Scripts.Where(s => s.enabled && !s.started))
             {
@@ -98,7 +98,9 @@ namespace UnityEngine
             {
                 pending = null;
                 Load(index);
+                return true;
             }
+            return false;
         }
 
         /// <summary>Runs a coroutine to its next yield; WaitForSeconds counts scaled time.</summary>
