@@ -160,12 +160,12 @@ public class JobTests : Play
         Assert.Equal("2", Text("finalTime"));
         Run("key Escape", "wait 1");
         Assert.True(Shown("paused"));
-        Assert.False(Shown("horn"));
+        Assert.False(Obj("gearpad").activeSelf);
         Assert.Equal(0, Time.timeScale);
         Assert.Equal("2", Text("finalTime"));
         Run("press Btn_Resume", "wait 1");
         Assert.False(Shown("paused"));
-        Assert.True(Shown("horn"));
+        Assert.True(Shown("gearpad"));
         Assert.Equal("3", Text("finalTime"));
     }
 
