@@ -70,6 +70,7 @@ public class GameController : MonoBehaviour {
 		Debug.Log (PlayerPrefs.GetInt ("Cash"));
 		startDetection=true;
 		startDetection2=true;
+		startDetection3=false;
 		onetimeMoney=true;
 		CustumerSelection=true;
 		
@@ -238,7 +239,7 @@ public class GameController : MonoBehaviour {
 					Foreground.SetActive(false);
 					background.SetActive(false);
 					transform.rigidbody.isKinematic=true;
-					destination.SetActive(false);
+					destination2.SetActive(false);
 					parking2.SetActive(false);
 					
 					DestinationCharter2.SetActive(true);
@@ -635,7 +636,7 @@ public class GameController : MonoBehaviour {
 						Foreground.SetActive(false);
 						background.SetActive(false);
 						transform.rigidbody.isKinematic=true;
-						destination.SetActive(false);
+						destination2.SetActive(false);
 						parking4.SetActive(false);
 						
 						DestinationCharter3.SetActive(true);
@@ -798,7 +799,7 @@ public class GameController : MonoBehaviour {
 						Foreground.SetActive(false);
 						background.SetActive(false);
 						transform.rigidbody.isKinematic=true;
-						destination.SetActive(false);
+						destination2.SetActive(false);
 						parking4.SetActive(false);
 						
 						DestinationCharter4.SetActive(true);

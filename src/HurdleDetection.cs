@@ -70,7 +70,7 @@ public class HurdleDetection : MonoBehaviour {
       
       
 
-            if (col.gameObject.name == "pasted__pasted__pasted__ChainLinkSection"||col.gameObject.tag == "traffic"|| col.gameObject.tag == "ENV")
+            if (col.gameObject.tag == "pasted__pasted__pasted__ChainLinkSection"||col.gameObject.tag == "traffic"|| col.gameObject.tag == "ENV")
             {
                 
 

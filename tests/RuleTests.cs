@@ -89,6 +89,21 @@ public class RuleTests : Play
             "enter destination", "wait 1", "enter parking4", "wait 3");
         Assert.Equal(400, GameController.cash);
         Assert.Equal(400, PlayerPrefs.GetInt("Cash") - 300);
+
+        StartLevel(1);
+        Run("enter parking", "wait 1", "enter Street", "leave Street", "enter destination", "wait 1",
+            "enter parking2", "wait 3");
+        Assert.Equal(200, GameController.cash);
+
+        StartLevel(2);
+        Run("enter parking", "wait 1", "enter Street", "leave Street", "enter parking2", "wait 3");
+        Assert.Equal(200, GameController.cash);
+
+        StartLevel(4);
+        Run("enter parking", "wait 1", "enter Street", "leave Street", "enter parking2", "wait 1",
+            "enter Street", "leave Street", "enter destination", "wait 1", "enter parking3", "wait 3",
+            "enter Street", "leave Street", "enter parking4", "wait 3");
+        Assert.Equal(200, GameController.cash);
     }
 
     [Fact]
