@@ -25,8 +25,6 @@ public class HurdleDetection : MonoBehaviour {
 	void Update () {
 
 
-        Image img = GetComponent<Image>();
-
 	}
     public void OnCollisionEnter(Collision col)
     {
@@ -114,16 +112,16 @@ public class HurdleDetection : MonoBehaviour {
             Hit(5);
         }
 		   // A Boster trigger also takes the 5 damage above, since that check runs first. The
-		   // boost is switched off after 6 seconds by WWait.
+		   // boost is switched off after 6 seconds by EndBoost.
 		   if(colInfo.gameObject.tag == "Boster")
           {
 				gameObject.GetComponent<VehicleControl> ().BikeShift (true);
 				
 				colInfo.gameObject.SetActive(false);
-			StartCoroutine(WWait());
+			StartCoroutine(EndBoost());
 		  }
     }
-    IEnumerator WWait()
+    IEnumerator EndBoost()
     {
         yield return new WaitForSeconds(6f);
 		GameObject.FindWithTag("car").transform.GetComponent<VehicleControl>().BikeShift(false);
@@ -175,10 +173,10 @@ public class HurdleDetection : MonoBehaviour {
             
         }
     }
-    IEnumerator GameFinish(float a)
+    IEnumerator GameFinish(float delay)
     {
 
-        yield return new WaitForSeconds(a);
+        yield return new WaitForSeconds(delay);
 
         
         // The object named "Main Camera" must carry GameDialogs.
