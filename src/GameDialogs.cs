@@ -104,7 +104,7 @@ public class GameDialogs : GSSNetworkHandlerDelegate {
             money.text = "Money earned till now: $" + PlayerPrefs.GetInt("Cash").ToString();
             // This builds on the whole-second count last written by Update. The timeScale of 0 set
             // below stops Update from overwriting the text.
-            finalTime.text = "Time of Completion: " + finalTime.text.ToString()+" Sec";
+            finalTime.text = "Time of Completion: " + finalTime.text+" Sec";
             Cash.text = GameController.cash.ToString();
             curentcash.text = "$ " + GameController.cash.ToString();
             // Stores the scene index minus one; scene 3 stores 2. The level picker clamps this
@@ -139,14 +139,14 @@ public class GameDialogs : GSSNetworkHandlerDelegate {
     /// true shows the pause dialog and false hides it; vehicle controls are toggled the opposite
     /// way. Time.timeScale is not changed here, so callers set it.
     /// </summary>
-    public void Dia_Paused(bool a) {
+    public void Dia_Paused(bool show) {
         startmission.again = true;
         canvus.SetActive(false);
         timebg.SetActive(false);
-        paused.SetActive(a);
-        allBG.SetActive(a);
-        DisableVehControls(!a);
-        if (a)
+        paused.SetActive(show);
+        allBG.SetActive(show);
+        DisableVehControls(!show);
+        if (show)
         {
             MoPubAds.showBanner();
             MoPubAds.showRewardVideo(MoPubAds._interstitialOnVideo);
@@ -181,11 +181,11 @@ public class GameDialogs : GSSNetworkHandlerDelegate {
     }
 
 
-    public void DisableVehControls(bool a) {
-        gearpad.SetActive(a);
-        breakpad.SetActive(a);
-        racepad.SetActive(a);
-        horn.SetActive(a);
+    public void DisableVehControls(bool active) {
+        gearpad.SetActive(active);
+        breakpad.SetActive(active);
+        racepad.SetActive(active);
+        horn.SetActive(active);
     }
     public void Btn_Main() {
         Application.LoadLevel(0);
