@@ -53,7 +53,7 @@ public class GameController : MonoBehaviour {
 		for (int q=0; q<selectedPlayer.Length; q++) {
 			if(q==  PlayerPrefs.GetInt("SelectedHorse")){
 				target = selectedPlayer[q].transform;
-				Controls= ControlSelector[q].gameObject;
+				Controls= ControlSelector[q];
 			}
 		}
 		
@@ -248,7 +248,7 @@ public class GameController : MonoBehaviour {
 					
 					// The success dialog appears five seconds after the last drop-off. Clearing
 					// the flag keeps the coroutine from starting again on later frames.
-					StartCoroutine(Suc(5));
+					StartCoroutine(ShowSuccess(5));
 					startDetection3=false;
 					
 					
@@ -349,7 +349,7 @@ public class GameController : MonoBehaviour {
 						
 						// Both delivered passengers are shown, and success is reported two seconds
 						// later.
-						StartCoroutine(Suc(2));
+						StartCoroutine(ShowSuccess(2));
 						startDetection2=true;
 						
 					}
@@ -494,7 +494,7 @@ public class GameController : MonoBehaviour {
 						DestinationCharter3.GetComponent<CharterScript>().enabled=true;
 						DestinationCharter4.GetComponent<CharterScript>().enabled=true;
 						
-						StartCoroutine(Suc(5));
+						StartCoroutine(ShowSuccess(5));
 						startDetection3=false;
 						
 						
@@ -644,7 +644,7 @@ public class GameController : MonoBehaviour {
 						DestinationCharter3.GetComponent<CharterScript>().enabled=true;
 						DestinationCharter4.GetComponent<CharterScript>().enabled=true;
 						
-						StartCoroutine(Suc(5));
+						StartCoroutine(ShowSuccess(5));
 						startDetection3=false;
 						
 						
@@ -805,7 +805,7 @@ public class GameController : MonoBehaviour {
 						DestinationCharter4.SetActive(true);
 						DestinationCharter4.GetComponent<CharterScript>().enabled=true;
 						
-						StartCoroutine(Suc(5));
+						StartCoroutine(ShowSuccess(5));
 						startDetection3=false;
 						
 						
@@ -1021,15 +1021,13 @@ public class GameController : MonoBehaviour {
 						policecar.SetActive (true);
 						fuelFull.SetActive (true);
 						
-						GameObject[] submitobj = GameObject.FindGameObjectsWithTag("p1");
-						foreach (GameObject g in submitobj)
+						foreach (GameObject g in GameObject.FindGameObjectsWithTag("p1"))
 							g.GetComponent<BoxCollider>().enabled=false;
 						}
 						if (colInfo.gameObject.tag == "safePoint") {
 							policecar.SetActive (false);
 							FuelStatement.SetActive (true);
-							GameObject[] submitobj = GameObject.FindGameObjectsWithTag("safePoint");
-							foreach (GameObject g in submitobj)
+							foreach (GameObject g in GameObject.FindGameObjectsWithTag("safePoint"))
 								g.GetComponent<BoxCollider>().enabled=false;
 						}
 						
@@ -1180,7 +1178,7 @@ public class GameController : MonoBehaviour {
 			/// Runs after a delay of t seconds. Freezing the car and muting its audio before the
 			/// dialog keeps it from moving behind the success screen.
 			/// </summary>
-			IEnumerator Suc(float t){
+			IEnumerator ShowSuccess(float t){
 				yield return new WaitForSeconds(t);
 				GetComponent<Rigidbody>().isKinematic=true;
 				GetComponent<AudioSource>().enabled= false;
